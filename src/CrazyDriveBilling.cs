@@ -1,0 +1,49 @@
+using UnityEngine;
+using System.Collections.Generic;
+using Soomla;
+using Soomla.Store;
+
+/**
+ * This class initializes the store when the application is launched.
+ * 
+ * It also listens to StoreEvents and credits purchased items.
+ */
+public class CrazyDriveBilling : MonoBehaviour {
+	
+	// Step 1 in Easy VG Integration
+	void Start() {
+		// Initialize the store.
+		SoomlaStore.Initialize(new CrazyDriveAssets());
+		
+		// Step 2 in Easy VG Integration
+		StoreEvents.OnMarketPurchase += delegate(PurchasableVirtualItem pvi, string payload, Dictionary<string, string> extra) {
+			return;			
+		};
+		
+		
+		// Step 3 In Easy VG Integration
+		// Handling CONSUMABLE virtual items
+		StoreEvents.OnItemPurchased += delegate(PurchasableVirtualItem pvi, string payload) {
+			switch (pvi.ID) {
+				case CrazyDriveAssets.PETROL_50_ID:
+					int currentpetrol = Storage.GetInt(CrazyDrive.Petrol);
+					Storage.SetInt(CrazyDrive.Petrol,currentpetrol + 50);
+					break;
+				case CrazyDriveAssets.PETROL_500_ID:
+					int currentpetrol2 = Storage.GetInt(CrazyDrive.Petrol);
+					Storage.SetInt(CrazyDrive.Petrol, currentpetrol2 + 500);
+					break;
+			    case CrazyDriveAssets.LEVEL_UNLOCK_ID:
+					int currentKeys = Storage.GetInt(CrazyDrive.LevelToUnlock);
+					if(currentKeys > 0)
+					{
+						Storage.SetInt(CrazyDrive.Unlocked + currentKeys.ToString(),1 );
+						Storage.SetInt(CrazyDrive.LevelToUnlock,0);
+						Storage.SetInt(CrazyDrive.CurrentLevel,currentKeys);
+						Application.LoadLevel("Level " + currentKeys.ToString());
+					}
+					break;
+			}  
+		};
+	}
+}
