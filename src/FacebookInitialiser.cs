@@ -124,8 +124,8 @@ public class FacebookInitialiser : MonoBehaviour {
 		currentLevel = Storage.GetInt(CrazyDrive.CurrentLevel);
 		int shares = Storage.GetInt(CrazyDrive.Shared + currentLevel.ToString());
 		
-		// After two shares, the buttons show the no-petrol images. Start loads the normal images
-		// only once and CloseWindow leaves the textures as they are, so later windows keep these.
+		// After two shares, the buttons show the no-petrol images. A level with fewer shares shows
+		// the normal images again.
 		if(shares >= 2)
 		{
 			tShare = (Texture2D)Resources.Load("Profile/BTN-Share-No-Petrol");
@@ -133,6 +133,14 @@ public class FacebookInitialiser : MonoBehaviour {
 			
 			tConnect = (Texture2D)Resources.Load("Profile/BTN-Connect-No-Petrol");
 			twConnect = (Texture2D)Resources.Load("Profile/BTN-TW-Connect-No-Petrol");
+		}
+		else
+		{
+			tShare = (Texture2D)Resources.Load("Profile/BTN-Share");
+			twShare = (Texture2D)Resources.Load("Profile/BTN-TW-Share");
+
+			tConnect = (Texture2D)Resources.Load("Profile/BTN-Connect");
+			twConnect = (Texture2D)Resources.Load("Profile/BTN-TW-Connect");
 		}
 
 		isVisible = true;

@@ -65,14 +65,15 @@ public class MainMenu : MonoBehaviour {
 				}
 			}
 
-			// With no petrol, a 50-petrol purchase is started, but the level is still loaded
-			// straight after without waiting for it.
+			// With no petrol, a click only starts a 50-petrol purchase and no level is loaded.
 			if(Storage.GetInt(CrazyDrive.Petrol) <= 0)
 			{
 				StoreInventory.BuyItem(CrazyDriveAssets.PETROL_50_ITEM.ItemId);
 			}
-
-			GetNextAvailableLevel();
+			else
+			{
+				GetNextAvailableLevel();
+			}
 		}
 		if(GUI.Button(new Rect(_width1Percent * 10f, _height1Percent * 40f, _width1Percent * 80f, _height1Percent * 12f), "Levels"))
 		{
