@@ -1,4 +1,5 @@
-// Stand-in for SOOMLA's KeyValueStorage: a working store in storage.txt next to the program, one key=value a line.
+// Stand-in for SOOMLA's KeyValueStorage, a working store in storage.txt next to the program, one key=value a line,
+// and for its rewards, which the game only names.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -31,14 +32,10 @@ namespace Soomla
 		}
 	}
 
-	public abstract class Reward
-	{
-		public string ID, Name;
-		protected Reward(string id, string name) { ID = id; Name = name; }
-	}
+	public abstract class Reward { }
 
 	public class BadgeReward : Reward
 	{
-		public BadgeReward(string id, string name) : base(id, name) { }
+		public BadgeReward(string id, string name) { }
 	}
 }

@@ -1,24 +1,15 @@
 // Stand-in for SOOMLA's social profile (Soomla.Profile): a plain sign-in and sharing with no network.
 using System;
-using System.Collections.Generic;
 
 namespace Soomla.Profile
 {
 	public enum Provider { FACEBOOK, TWITTER }
 	public enum SocialActionType { UPDATE_STATUS, UPDATE_STORY }
 
-	public class UserProfile
-	{
-		public Provider Provider;
-		public string ProfileId;
-	}
+	public class UserProfile { }
 
-	public class SocialPageData<T>
-	{
-		public List<T> PageData = new List<T>();
-		public int PageNumber;
-		public bool HasMore;
-	}
+	// A page of contacts: the stand-in has none to give.
+	public class SocialPageData<T> { }
 
 	public static class ProfileEvents
 	{
@@ -42,12 +33,12 @@ namespace Soomla.Profile
 			// The sign-in is kept with the game's stored values, as a phone keeps it between launches.
 			KeyValueStorage.SetValue("profile.login." + provider, "player");
 			Console.WriteLine("profile: logged in to " + provider);
-			ProfileEvents.OnLoginFinished(new UserProfile { Provider = provider, ProfileId = "player" }, payload);
+			ProfileEvents.OnLoginFinished(new UserProfile(), payload);
 		}
 
 		public static void GetContacts(Provider provider, int pageNumber, string payload)
 		{
-			ProfileEvents.OnGetContactsFinished(provider, new SocialPageData<UserProfile> { PageNumber = pageNumber }, payload);
+			ProfileEvents.OnGetContactsFinished(provider, new SocialPageData<UserProfile>(), payload);
 		}
 
 		public static void UpdateStory(Provider provider, string message, string name, string caption, string description,

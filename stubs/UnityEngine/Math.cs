@@ -50,8 +50,8 @@ namespace UnityEngine
 
 	public struct Color
 	{
-		public float r, g, b, a;
-		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1; }
+		public float r, g, b;
+		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; }
 		public static Color white { get { return new Color(1, 1, 1); } }
 		public static Color black { get { return new Color(0, 0, 0); } }
 		public override string ToString() { return r + g + b == 3 ? "white" : r + g + b == 0 ? "black" : string.Format("({0}, {1}, {2})", r, g, b); }

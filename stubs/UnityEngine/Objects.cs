@@ -22,7 +22,7 @@ namespace UnityEngine
 			if (o == null) return;
 			o.destroyed = true;
 			GameObject g = o as GameObject;
-			if (o is GameObject)
+			if (!ReferenceEquals(g, null))
 			{
 				Engine.objects.Remove(g);
 				foreach (Component c in g.components) c.destroyed = true;
