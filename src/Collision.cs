@@ -135,13 +135,14 @@ public class Collision : MonoBehaviour
 	}
 
 	/// <summary>
-	/// After 2 seconds, the buttons appear only if _petrol, read in Start, was above zero.
+	/// After 2 seconds, the buttons appear only if the stored petrol, read again here, is above zero.
 	/// Otherwise level selection loads.
 	/// </summary>
 	IEnumerator Wait ()
 	{
 		yield return new WaitForSeconds (2);
 		Storage.SetInt ("Finished", 0);
+		_petrol = Storage.GetInt (CrazyDrive.Petrol);
 
 		if (_petrol > 0)
 		{

@@ -111,11 +111,12 @@ public class MainMenu : MonoBehaviour {
 		}
 		if(GUI.Button(new Rect(_width1Percent * 10f, _height1Percent * 85f, _width1Percent * 35f, _height1Percent * 10f), "Sound"))
 		{
-			// If sound is on but the click is still playing, this falls to the else branch and
-			// sound stays on.
-			if(_sound && !audio.isPlaying)
+			if(_sound)
 			{
-				audio.Play();
+				if(!audio.isPlaying)
+				{
+					audio.Play();
+				}
 
 				Storage.SetInt(CrazyDrive.Sound, 0);
 				_sound = false;

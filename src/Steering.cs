@@ -4,7 +4,7 @@ public class Steering : MonoBehaviour {
 
 	private float _width1Percent;
 	private float _height1Percent;
-	private int _font = System.Convert.ToInt32((Screen.height + Screen.width)/100 *3);
+	private int _font;
 	private int _currentLevel = 0;
 
 	
@@ -15,6 +15,7 @@ public class Steering : MonoBehaviour {
 			_currentLevel = 1;
 		_width1Percent = Screen.width / 100f;
 		_height1Percent = Screen.height / 100f;
+		_font = System.Convert.ToInt32((Screen.height + Screen.width)/100 *3);
 	}
 
 	private void OnGUI()

@@ -74,6 +74,14 @@ public class LevelTests
 		Assert.Equal("Levels", Engine.scene);
 		Assert.DoesNotContain("vibrate", Game.printed.ToString());
 		Assert.DoesNotContain("sound:", Game.printed.ToString());
+		// Unity starts a scene's scripts in no set order: here the car starts last and uses the last unit.
+		Engine.buildScene = scene => { Scenes.Build(scene); if (scene != "Level 1") return; GameObject movable = Game.Object("Movable"); UnityEngine.Object.Destroy(movable.GetComponent<CarMovement>()); movable.AddComponent<CarMovement>().Speed = 1000; };
+		Storage.SetInt(CrazyDrive.Petrol, 1);
+		Application.LoadLevel("Level 1");
+		Engine.Touch(320, 2);
+		Engine.Wait(2);
+		Assert.Equal("Levels", Engine.scene);
+		Assert.Equal(0, Game.Stored(CrazyDrive.Petrol));
 	}
 
 	[Fact]
