@@ -15,8 +15,8 @@ public class CarMovement : MonoBehaviour
 
 		car = GameObject.FindGameObjectWithTag ("Car");
 
-		int _s = Storage.GetInt (CrazyDrive.Sound);
-		if(_s > 0)
+		int sound = Storage.GetInt (CrazyDrive.Sound);
+		if(sound > 0)
 		{
 			_sound = true;
 			audio.Play();
@@ -39,11 +39,11 @@ public class CarMovement : MonoBehaviour
 			{
 				audio.volume += 0.1f;
 			}
-			Touch touchy = Input.GetTouch (0);
+			Touch touch = Input.GetTouch (0);
 			
 			// Steering follows the touch's offset from the screen centre. On a 1080-wide screen, a
 			// touch at x=900 gives (900-540)/9 = 40, which is clamped to 8.
-			turnMagnitude = (touchy.position.x - Screen.width / 2f) / 9;
+			turnMagnitude = (touch.position.x - Screen.width / 2f) / 9;
 
 			if (turnMagnitude > 8)
 			{

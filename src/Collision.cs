@@ -26,11 +26,11 @@ public class Collision : MonoBehaviour
 		// A Speed of zero or less leaves the obstacle still. MoveObject divides by Speed.
 		if (Speed > 0)
 		{
-			StartMouvement ();
+			StartMovement ();
 		}
 
-		int _s = Storage.GetInt (CrazyDrive.Sound);
-		if(_s > 0)
+		int sound = Storage.GetInt (CrazyDrive.Sound);
+		if(sound > 0)
 		{
 			_sound = true;
 		}
@@ -44,7 +44,7 @@ public class Collision : MonoBehaviour
 		}
 	}
 
-	void StartMouvement()
+	void StartMovement()
 	{
 		if (MovementAxis == Axis.x)
 		{

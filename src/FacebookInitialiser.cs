@@ -78,17 +78,17 @@ public class FacebookInitialiser : MonoBehaviour {
 		});
 
 		// Fetches contacts from targetProvider, which the connect buttons set just before Login.
-		ProfileEvents.OnLoginFinished += new Action<UserProfile, string>((UserProfile, payload) => {
+		ProfileEvents.OnLoginFinished += new Action<UserProfile, string>((userProfile, payload) => {
 			SoomlaProfile.GetContacts(targetProvider, 0, string.Empty);
 
 		});
-		ProfileEvents.OnLoginFailed += new Action<Provider, string, string> ((Provider, str1, str2) => {
+		ProfileEvents.OnLoginFailed += new Action<Provider, string, string> ((provider, message, payload) => {
 
 		});
-		ProfileEvents.OnLoginCancelled += new System.Action<Provider, string> ((Provider, str1) => {
+		ProfileEvents.OnLoginCancelled += new System.Action<Provider, string> ((provider, payload) => {
 
 		});
-		ProfileEvents.OnSocialActionFailed += new System.Action<Provider, SocialActionType, string, string> ((Provider, actionType, str1, str2) => {
+		ProfileEvents.OnSocialActionFailed += new System.Action<Provider, SocialActionType, string, string> ((provider, actionType, message, payload) => {
 
 		});
 		// Each finished social action pays 10 petrol, at most twice per level, counted under

@@ -53,10 +53,10 @@ public class Levels : MonoBehaviour {
 
 		for(int i = 1; i <=  30; i++)
 		{
-			int level = Storage.GetInt(CrazyDrive.Unlocked + i.ToString());
+			int unlocked = Storage.GetInt(CrazyDrive.Unlocked + i.ToString());
 
 			// Level 1 is always playable, even without a stored Unlocked1 value.
-			_unlockedLevels.Add(i, level == 1 || i == 1);
+			_unlockedLevels.Add(i, unlocked == 1 || i == 1);
 		}
 	}
 

@@ -165,7 +165,7 @@ public class MainMenu : MonoBehaviour {
 	private static void GetNextAvailableLevel()
 	{
 
-		int val = 1;
+		int level = 1;
 
 
 		for(int i = 1; i <=  30; i++)
@@ -173,15 +173,15 @@ public class MainMenu : MonoBehaviour {
 			// Only exactly 1 counts as unlocked.
 			if(Storage.GetInt(CrazyDrive.Unlocked + i.ToString()) == 1)
 			{
-				if(i >= val)
+				if(i >= level)
 				{
-					val = i;
+					level = i;
 				}
 			}
 		}
 
-		Storage.SetInt(CrazyDrive.CurrentLevel, val);
-		Application.LoadLevel("Level " + val);
+		Storage.SetInt(CrazyDrive.CurrentLevel, level);
+		Application.LoadLevel("Level " + level);
 
 	}
 

@@ -30,11 +30,11 @@ public class Trigger : MonoBehaviour {
 	{
 		NotificationCenter.DefaultCenter().PostNotification(this,CrazyDrive.GameOver);
 		if(_sound && !audio.isPlaying) audio.Play();
-		GameObject button =((GameObject)data.data);
-		detonator.transform.position = new Vector3(button.transform.position.x,detonator.transform.position.y,button.transform.position.z);
+		GameObject obstacle = (GameObject)data.data;
+		detonator.transform.position = new Vector3(obstacle.transform.position.x,detonator.transform.position.y,obstacle.transform.position.z);
 		anim.SetBool("Explode",true);
 		if (_vibrate)
 			Handheld.Vibrate();
-		button.transform.localScale = new Vector3();
+		obstacle.transform.localScale = new Vector3();
 	}
 }	

@@ -73,21 +73,21 @@ namespace Soomla
 			return new LifetimeVG[] {};	
 		}
 		
-		public static ItemData GetItem(string ItemId)
+		public static ItemData GetItem(string itemId)
 		{
-			ItemData j = new ItemData ();
+			ItemData itemData = new ItemData ();
 
-			PurchasableVirtualItem i = StoreInfo.GetPurchasableItemWithProductId(ItemId);
+			PurchasableVirtualItem item = StoreInfo.GetPurchasableItemWithProductId(itemId);
 			
-			if(i != null)
+			if(item != null)
 			{
-				MarketItem m = ((PurchaseWithMarket)i.PurchaseType).MarketItem;
-				j.Id = ItemId;
-				j.Title = m.MarketTitle;
-				j.Description = m.MarketDescription;
-				j.Price = m.Price.ToString();
+				MarketItem marketItem = ((PurchaseWithMarket)item.PurchaseType).MarketItem;
+				itemData.Id = itemId;
+				itemData.Title = marketItem.MarketTitle;
+				itemData.Description = marketItem.MarketDescription;
+				itemData.Price = marketItem.Price.ToString();
 			}
-			return j;
+			return itemData;
 		}
 	}
 	
