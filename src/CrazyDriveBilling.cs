@@ -26,12 +26,10 @@ public class CrazyDriveBilling : MonoBehaviour {
 		StoreEvents.OnItemPurchased += delegate(PurchasableVirtualItem pvi, string payload) {
 			switch (pvi.ID) {
 				case CrazyDriveAssets.PETROL_50_ID:
-					int currentpetrol = Storage.GetInt(CrazyDrive.Petrol);
-					Storage.SetInt(CrazyDrive.Petrol,currentpetrol + 50);
+					Storage.SetInt(CrazyDrive.Petrol, Storage.GetInt(CrazyDrive.Petrol) + 50);
 					break;
 				case CrazyDriveAssets.PETROL_500_ID:
-					int currentpetrol2 = Storage.GetInt(CrazyDrive.Petrol);
-					Storage.SetInt(CrazyDrive.Petrol, currentpetrol2 + 500);
+					Storage.SetInt(CrazyDrive.Petrol, Storage.GetInt(CrazyDrive.Petrol) + 500);
 					break;
 			    case CrazyDriveAssets.LEVEL_UNLOCK_ID:
 					int currentKeys = Storage.GetInt(CrazyDrive.LevelToUnlock);

@@ -95,8 +95,7 @@ public class FacebookInitialiser : MonoBehaviour {
 		// Shared plus the current level. The third share and any later ones pay nothing.
 		ProfileEvents.OnSocialActionFinished += new Action<Provider, SocialActionType, string>
 								((Provider provider, SocialActionType actionType, string payload) => {
-			// "CurrentLevel" is the same key as CrazyDrive.CurrentLevel.
-			currentLevel = Storage.GetInt("CurrentLevel");
+			currentLevel = Storage.GetInt(CrazyDrive.CurrentLevel);
 			int shares = Storage.GetInt(CrazyDrive.Shared + currentLevel.ToString());
 			
 			
@@ -193,7 +192,7 @@ public class FacebookInitialiser : MonoBehaviour {
 				{
 					SoomlaProfile.UpdateStory(Provider.FACEBOOK,
 					                                "The Crazy Drive game is a simple but unique game. It challenges the gamer to drive through numerous obstacles without hitting them. It is meant to exite and exhilarate you. Give it a go, you will love it! #CrazyDrive",
-					                                "I have completed Level " + Storage.GetInt("CurrentLevel"),
+					                                "I have completed Level " + Storage.GetInt(CrazyDrive.CurrentLevel),
 					                                "Game - Crazy Drive",
 					                                "Description",
 					                          		"https://play.google.com/store/apps/details?id=com.example.crazydrive&hl=en",
@@ -225,7 +224,7 @@ public class FacebookInitialiser : MonoBehaviour {
 				{
 
 					SoomlaProfile.UpdateStory(Provider.TWITTER,
-					                                "I have completed Level " + Storage.GetInt("CurrentLevel") + " #CrazyDrive",
+					                                "I have completed Level " + Storage.GetInt(CrazyDrive.CurrentLevel) + " #CrazyDrive",
 					                                string.Empty,
 					                                string.Empty,
 					                                string.Empty,

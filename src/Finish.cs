@@ -38,7 +38,7 @@ public class Finish : MonoBehaviour {
 	{
 		// Integer division. On 640x1136, 1136 / 640 is 1, so the font grows to 55 at one step per
 		// 0.01 s or more. When the width exceeds the height, the target is 0.
-		while(_font < System.Convert.ToInt32((Screen.height / Screen.width) * 55))
+		while(_font < (Screen.height / Screen.width) * 55)
 		{
 			_font ++;
 			yield return new WaitForSeconds(0.01f);

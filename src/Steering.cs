@@ -15,7 +15,7 @@ public class Steering : MonoBehaviour {
 			_currentLevel = 1;
 		_width1Percent = Screen.width / 100f;
 		_height1Percent = Screen.height / 100f;
-		_font = System.Convert.ToInt32((Screen.height + Screen.width)/100 *3);
+		_font = (Screen.height + Screen.width)/100 *3;
 	}
 
 	private void OnGUI()

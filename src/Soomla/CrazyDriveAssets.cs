@@ -11,22 +11,22 @@ namespace Soomla
 		public static VirtualGood PETROL_50_ITEM = new SingleUseVG (
 		"50 Ltrs of Petrol", 
 		"50 Ltrs of Petrol. Full tank",
-		"crazydrive50kg",
-		new PurchaseWithMarket(new MarketItem("crazydrive50kg", MarketItem.Consumable.CONSUMABLE, 0.69))
+		PETROL_50_ID,
+		new PurchaseWithMarket(new MarketItem(PETROL_50_ID, MarketItem.Consumable.CONSUMABLE, 0.69))
 		);
 
 		public static VirtualGood PETROL_500_ITEM = new SingleUseVG (
 		"500 Ltrs of Petrol",
 		"500 KG of Petrol. 10 Tanks full.",
-		"crazydrive500kg",
-		new PurchaseWithMarket(new MarketItem("crazydrive500kg", MarketItem.Consumable.CONSUMABLE, 2.99))
+		PETROL_500_ID,
+		new PurchaseWithMarket(new MarketItem(PETROL_500_ID, MarketItem.Consumable.CONSUMABLE, 2.99))
 		);
 
 		public static VirtualGood LEVEL_UNLOCK_ITEM = new SingleUseVG (
 		"Unlock Level",
 		"Unlocks one level.",
-		"crazydrivelevelkey",
-		new PurchaseWithMarket(new MarketItem("crazydrivelevelkey", MarketItem.Consumable.CONSUMABLE, 2.99))
+		LEVEL_UNLOCK_ID,
+		new PurchaseWithMarket(new MarketItem(LEVEL_UNLOCK_ID, MarketItem.Consumable.CONSUMABLE, 2.99))
 		);
 		
 		public int GetVersion(){
