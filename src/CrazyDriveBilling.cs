@@ -10,18 +10,15 @@ using Soomla.Store;
  */
 public class CrazyDriveBilling : MonoBehaviour {
 	
-	// Step 1 in Easy VG Integration
 	void Start() {
 		// Initialize the store.
 		SoomlaStore.Initialize(new CrazyDriveAssets());
 		
-		// Step 2 in Easy VG Integration
 		StoreEvents.OnMarketPurchase += delegate(PurchasableVirtualItem pvi, string payload, Dictionary<string, string> extra) {
 			return;			
 		};
 		
 		
-		// Step 3 In Easy VG Integration
 		// Handling CONSUMABLE virtual items
 		StoreEvents.OnItemPurchased += delegate(PurchasableVirtualItem pvi, string payload) {
 			switch (pvi.ID) {
